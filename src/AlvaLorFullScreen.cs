@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+using CyteRex.Api;
+[System.Serializable]
+public class AlvaLorFullScreen : AdsBase
+{
+    [Header("Android")]
+    public string AndroidAdsID;
+    [Header("IOS")]
+    public string IOSAdsID;
+
+    private MzFullScreenAd fullScreenAd;
+
+    private string FullScreenAdsId = "unexpected_platform";
+
+
+    public override void Initialize()
+    {
+#if UNITY_ANDROID
+        FullScreenAdsId = AndroidAdsID;
+#endif
+        fullScreenAd = new MzFullScreenAd(FullScreenAdsId);
+
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+using MiPay.Api;
+using MiPay.Android;
+
+namespace MaxGameCenterPlugin.XiaoMi
+{
+    [Serializable]
+    public class XiaoMiGameCenter : GameCenterBase
+    {
+        [Header("小米游戏中心配置")]
+        [Tooltip("游戏ID")]
+        public string AppId;
+        [Tooltip("游戏KEY")]
+        public string AppKey;
+
+        bool IsContinuePay;
+
+        MiPayMananger payMananger;
+        private string CurByProductId;
+        void Start()
+        {
+        }
+
+        public override void Initialize()
+        {
+            payMananger = new MiPay.Api.MiPayMananger();
+            payMananger.InitMiPayMananger(AppId, AppKey);
+
+            payMananger.OnfinishLoginProcess += (sender, args) =>
+            {
+                var mobj = args;
+                Debug.Log("MiAppOnfinishLoginProcess: Arg0: " + mobj.Arg0 + " Message:" + mobj.Message);
+                if (mobj.Arg0 == 0 && IsContinuePay)
+                {
+                    IsContinuePay = false;
+                    Invoke("continuePay", 1.5f);
+                }
+            };
+
+            payMananger.OnfinishPayProcess += (sender, args) => 
+            {
+                if (PaySuccessCallback != null)
+                {
+                    PaySuccessCallback(CurByProductId, "OnfinishPayProcess");
+                }
+            };
+        }
+
+        private void continuePay()
+        {
+            Debug.Log("continuePay");
+            payMananger.MiSdkBuy(CurByProductId, 1, null);
+        }
+
+        public override void Pay(string productId)
+        {
+            CurByProductId = productId;
+            if (!payMananger.IsMISdkLogin())
+            {
+                IsContinuePay = true;
+                payMananger.MiSdkLogin();
+            }
+            else
+            {
+                payMananger.MiSdkBuy(productId, 1, null);
+            }
+        }
+
+        public override void Login()
+        {
+            payMananger.MiSdkLogin();
+        }
+
+        public override void Logout()
+        {
+            payMananger.MiSdkLogin();
+        }
+    }
+}

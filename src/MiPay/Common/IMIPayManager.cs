@@ -1,0 +1,22 @@
+using MiPay.Android;
+using System;
+using UnityEngine;
+
+namespace MiPay.Common
+{
+    public interface IMIPayManager 
+    {
+        /// <summary>
+        /// Login passes MiFinishLoginArgs, but the pay event carries plain EventArgs, so it holds
+        /// no payment details.
+        /// </summary>
+        event EventHandler<MiFinishLoginArgs> OnfinishLoginProcess;    //登陆事件
+        event EventHandler<EventArgs> OnfinishPayProcess;               //支付事件
+
+        void InitMIPaySdk(string AppID, string AppKey);                 //小米SDK初始化
+        void MiSdkLogin();                                              //小米SDK登录
+        bool IsMISdkLogin();                                            //是否登录
+        void MISdkLogout();                                             //登出
+        void MiSdkBuy(string ItemID, int count);                        //进行购买
+    }
+}
