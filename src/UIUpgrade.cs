@@ -111,7 +111,7 @@ public class UIUpgrade : MonoBehaviour
                 break;
             case "UIDoubleScore":
                 WatchDoubleScoreVideo.gameObject.SetActive(false);
-                AdsMediationBundle.Instance.ShowRewardedVideo("Default", null);
+                AdsMediationBundle.Instance.ShowRewardedVideo("Default", GameSystem.Instance.OnRewardedVideoFinished);
                 break;
             default:
                 PoolManager.SharedInstance.RecycleAll();

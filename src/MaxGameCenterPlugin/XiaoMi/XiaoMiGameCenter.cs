@@ -40,7 +40,7 @@ namespace MaxGameCenterPlugin.XiaoMi
 
             payMananger.OnfinishPayProcess += (sender, args) => 
             {
-                if (PaySuccessCallback != null)
+                if (((MiFinishLoginArgs)args).Arg0 == 0 && PaySuccessCallback != null)
                 {
                     PaySuccessCallback(CurByProductId, "OnfinishPayProcess");
                 }
@@ -74,7 +74,7 @@ namespace MaxGameCenterPlugin.XiaoMi
 
         public override void Logout()
         {
-            payMananger.MiSdkLogin();
+            payMananger.MISdkLogout();
         }
     }
 }
