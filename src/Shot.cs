@@ -11,9 +11,9 @@ public class Shot : MonoBehaviour, IEntity
     public GameObject BulletePool;
 
     /// <summary>
-    /// Shots per second at level 0, and how many more each level adds.
+    /// Shots per second are BaseRate plus RateStep for each level, so 4 at level 1.
     /// </summary>
-    public float BaseRate = 4f;
+    public float BaseRate = 3f;
     public float RateStep = 1f;
 
     bool _isLife;
@@ -63,6 +63,6 @@ public class Shot : MonoBehaviour, IEntity
         obj.SetActive(true);
         obj.transform.parent = BulletePool.transform;
         obj.transform.position = transform.position;
-        obj.GetComponent<Bullete>().Damage = 1 + GlobalData.SharedInstance()._shotDamageLevel;
+        obj.GetComponent<Bullete>().Damage = GlobalData.SharedInstance()._shotDamageLevel;
     }
 }

@@ -56,4 +56,19 @@ public class SceneTests
         Assert.Null(GameObject.Find("AdsAndGameCenter"));
         Assert.Single(Engine.ActiveObjects(), o => o.name == "PoolManager");
     }
+
+    [Fact]
+    public void DoubleScoreVideoBanksTheRoundScoreAgain()
+    {
+        Load("NewGame");
+        Engine.Run(15);
+        GlobalData.SharedInstance()._currentScore = 40;
+        int total = GlobalData.SharedInstance()._totalScore;
+        Engine.Click(GameObject.Find("Upgrade"));
+        Engine.Run(1);
+        Engine.Click(GameObject.Find("UIDoubleScore"));
+        Engine.Run(1);
+        Assert.Equal(total + 40, GlobalData.SharedInstance()._totalScore);
+        Assert.Equal((total + 40).ToString(), GameObject.Find("TotalScore").GetComponent<TMPro.TextMeshProUGUI>().text);
+    }
 }
