@@ -175,7 +175,7 @@ public static class Scenes
         }
         var circle = Add<UICircleProcess>("CircleProcess", continuePopup.gameObject);
         Inspect(circle, "processTrans", Add<Image>("ProcessBar", circle.gameObject).transform);
-        Inspect(circle, "Speed", 5f);
+        Inspect(circle, "Speed", 10f);
 
         var rate = Add<UIUserRate>("UIUserRate", canvas);
         foreach (string name in new[] { "Later", "Ok" })
