@@ -30,9 +30,9 @@ public class GameCenterTests
     [Fact]
     public void BelvoNiaLogsInAndGrantsOnlyAPaidPurchase()
     {
-        var meizu = new GameObject("BelvoNia").AddComponent<MaxGameCenterPlugin.AlvaLor.BelvoNia>();
-        meizu.ListPurchaseItem.Add(new AlvaLorPurchaseItem { ProductId = "coins100", TotalPrice = "6" });
-        var plugin = Plugin(meizu);
+        var belvoNia = new GameObject("BelvoNia").AddComponent<MaxGameCenterPlugin.AlvaLor.BelvoNia>();
+        belvoNia.ListPurchaseItem.Add(new AlvaLorPurchaseItem { ProductId = "coins100", TotalPrice = "6" });
+        var plugin = Plugin(belvoNia);
         plugin.SetLoginSuccessCallback(said.Add);
         plugin.SetPayFailedCallback(said.Add);
 

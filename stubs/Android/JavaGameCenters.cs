@@ -1,4 +1,4 @@
-// Stand-in for the Java game centers behind BelvoNia (Meizu's MzGameCenter) and MiPay (XiaoMi's
+// Stand-in for the Java game centers behind BelvoNia (MzGameCenter) and MiPay (XiaoMi's
 // MiAppApplication), so sign-in and billing run without them: sign-in logs in Device's one local account,
 // and billing answers unpaid unless Device.Paid is set.
 using System;
@@ -9,7 +9,7 @@ namespace com.alvalor.gamecenter.untiy.sdk
     public class MzGameCenter
     {
         /// <summary>
-        /// The Meizu answer for a purchase the player cancelled (MzGCPayResultCode.PAY_ERROR_CANCEL).
+        /// The answer for a purchase the player cancelled (MzGCPayResultCode.PAY_ERROR_CANCEL).
         /// </summary>
         public const int PayCancelled = 2;
 

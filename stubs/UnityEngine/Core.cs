@@ -55,13 +55,8 @@ namespace UnityEngine
         {
             get
             {
-                CultureInfo culture = CultureInfo.CurrentUICulture;
-                if (culture.TwoLetterISOLanguageName == "zh")
-                {
-                    return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") || culture.Name.EndsWith("HK")
-                        ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-                }
-                return culture.TwoLetterISOLanguageName == "en" ? SystemLanguage.English : SystemLanguage.Unknown;
+                string language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+                return language == "zh" ? SystemLanguage.Chinese : language == "en" ? SystemLanguage.English : SystemLanguage.Unknown;
             }
         }
 
