@@ -89,6 +89,19 @@ namespace GoogleMobileAds.Api
                 }
             });
         }
+
+        /// <summary>
+        /// Shows a loaded ad once; what the viewer sees is reported on the next frame.
+        /// </summary>
+        protected void Present(Action reports)
+        {
+            if (!loaded)
+            {
+                return;
+            }
+            loaded = false;
+            Device.Post(reports);
+        }
     }
 
     /// <summary>
@@ -142,12 +155,7 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded)
-            {
-                return;
-            }
-            loaded = false;
-            Device.Post(() =>
+            Present(() =>
             {
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
@@ -195,12 +203,7 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded)
-            {
-                return;
-            }
-            loaded = false;
-            Device.Post(() =>
+            Present(() =>
             {
                 OnAdRewarded?.Invoke(this, new Reward { Type = RewardType, Amount = RewardAmount });
                 OnAdClosed?.Invoke(this, EventArgs.Empty);

@@ -90,7 +90,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             foreach (var b in Behaviours().Where(b => !b.started).ToList())
             {
-                if (b.isActiveAndEnabled && !b.started)
+                if (b.isActiveAndEnabled)
                 {
                     b.started = true;
                     Call(b, "Start", null);
