@@ -26,6 +26,10 @@ public class XiaoMiRewardedVideo : AdsBase
         this.AdapterName = "XiaoMiRewardedVideo";
         rewardedVideo.OnVideoComplete += (object sender, EventArgs args) =>
         {
+            if (videoCallBack != null)
+            {
+                videoCallBack(true, "Default", 1);
+            }
             rewardedVideo.RequestVideo();
 
         };

@@ -151,7 +151,7 @@ public class AdsTests
     [InlineData(typeof(AdmobRewardedVideo), AdsType.RewardedVideo, "True coins 1")]
     [InlineData(typeof(ChartboostRewardedVideo), AdsType.RewardedVideo, "True Default 1|False Default 1")]
     [InlineData(typeof(UnityAdsRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
-    [InlineData(typeof(XiaoMiRewardedVideo), AdsType.RewardedVideo, "")]
+    [InlineData(typeof(XiaoMiRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
     [InlineData(typeof(AlvaLorRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
     public void AdapterLoadsShowsAndLoadsAgainOnItsNetwork(Type adapter, AdsType type, string reported)
     {
