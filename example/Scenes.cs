@@ -82,6 +82,26 @@ public static class Scenes
         bundle.GetComponent<AdsMediationBundle>().ListAdsMediation.Add(mediation);
     }
 
+    /// <summary>
+    /// An upgrade panel, inactive: the total, both upgrades with their levels and costs, and their texts.
+    /// </summary>
+    static UIUpgrade Upgrade(string name, GameObject parent)
+    {
+        var upgrade = Add<UIUpgrade>(name, parent, false);
+        upgrade.TotalScore = Label("TotalScore", upgrade.gameObject);
+        upgrade.RateOfFireLevel = Label("RateOfFireLevel", upgrade.gameObject);
+        upgrade.PowerOfFireLevel = Label("PowerOfFireLevel", upgrade.gameObject);
+        upgrade.RateOfFireScore = Label("RateOfFireScore", upgrade.gameObject);
+        upgrade.PowerOfFireScore = Label("PowerOfFireScore", upgrade.gameObject);
+        upgrade.RateOfFireBtn = Click("RateOfFireUpgradeBtn", upgrade.gameObject, null);
+        upgrade.PowerOfFireBtn = Click("PowerOfFireUpgradeBtn", upgrade.gameObject, null);
+        foreach (string text in new[] { "RateOfFireText", "PowerOfFireText" })
+        {
+            Label(text, upgrade.gameObject, upgrade.LanguageTextList);
+        }
+        return upgrade;
+    }
+
     static void NewGame()
     {
         // The pool and its prefabs (inactive, under the pool) outlive the scene.
@@ -134,36 +154,22 @@ public static class Scenes
         menu.AdsAndGameCenter = Make("AdsAndGameCenter", menu.gameObject);
         Click("Login", menu.AdsAndGameCenter, menu.OnClickLogin);
 
-        var upgrade = Add<UIUpgrade>("UIUpgrade", menu.gameObject, false);
+        var upgrade = Upgrade("UIUpgrade", menu.gameObject);
         menu.UIMenuUpgrade = upgrade.gameObject;
-        upgrade.TotalScore = Label("TotalScore", upgrade.gameObject);
-        upgrade.CurrentScore = Label("CurrentScore", upgrade.gameObject);
-        upgrade.RateOfFireLevel = Label("RateOfFireLevel", upgrade.gameObject);
-        upgrade.PowerOfFireLevel = Label("PowerOfFireLevel", upgrade.gameObject);
-        upgrade.RateOfFireScore = Label("RateOfFireScore", upgrade.gameObject);
-        upgrade.PowerOfFireScore = Label("PowerOfFireScore", upgrade.gameObject);
-        upgrade.RateOfFireBtn = Click("RateOfFireUpgradeBtn", upgrade.gameObject, null);
-        upgrade.PowerOfFireBtn = Click("PowerOfFireUpgradeBtn", upgrade.gameObject, null);
-        upgrade.WatchDoubleScoreVideo = Click("UIDoubleScore", upgrade.gameObject, null);
-        upgrade.WatchDoubleScoreVideo.gameObject.AddComponent<UIDoubleScore>();
         Click("CloseBtn", upgrade.gameObject, null);
-        foreach (string name in new[] { "RateOfFireText", "PowerOfFireText", "DoubleScoreText" })
-        {
-            Label(name, upgrade.gameObject, upgrade.LanguageTextList);
-        }
 
-        var result = Add<UIGameResult>("UIGameResult", canvas);
-        result.TotalScore = Add<Text>("TotalScore", result.gameObject);
-        result.CurrentScore = Add<Text>("CurrentScore", result.gameObject);
-        result.RateOfFireLevel = Add<Text>("RateOfFireLevel", result.gameObject);
-        result.PowerOfFireLevel = Add<Text>("PowerOfFireLevel", result.gameObject);
-        result.RateOfFireScore = Add<Text>("RateOfFireScore", result.gameObject);
-        result.PowerOfFireScore = Add<Text>("PowerOfFireScore", result.gameObject);
-        result.RateOfFireBtn = Click("RateOfFireUpBtn", result.gameObject, null);
-        result.PowerOfFireBtn = Click("PowerOfFireUpBtn", result.gameObject, null);
+        // The round's result screen is the fuller upgrade panel: the round's score, its double by video, rate, replay, home.
+        var result = Upgrade("UIGameResult", canvas);
+        result.CurrentScore = Label("CurrentScore", result.gameObject);
+        result.WatchDoubleScoreVideo = Click("UIDoubleScore", result.gameObject, null);
+        result.WatchDoubleScoreVideo.gameObject.AddComponent<UIDoubleScore>();
         foreach (string name in new[] { "GSRateBtn", "GSReplayBtn", "GSHomeBtn" })
         {
             Click(name, result.gameObject, null);
+        }
+        foreach (string name in new[] { "DoubleScoreText", "RateUsText", "ReplayText", "HomeText" })
+        {
+            Label(name, result.gameObject, result.LanguageTextList);
         }
 
         var continuePopup = Add<UIContinue>("UIContinue", canvas);

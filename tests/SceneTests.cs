@@ -61,14 +61,16 @@ public class SceneTests
     public void DoubleScoreVideoBanksTheRoundScoreAgain()
     {
         Load("NewGame");
-        Engine.Run(15);
-        GlobalData.SharedInstance()._currentScore = 40;
+        Engine.Run(9);
         int total = GlobalData.SharedInstance()._totalScore;
-        Engine.Click(GameObject.Find("Upgrade"));
-        Engine.Run(1);
+        Engine.Click(GameObject.Find("Play"));
+        Engine.Run(15);
+        int round = (int)GlobalData.SharedInstance()._currentScore;
+        Assert.True(round > 0);
+        Assert.Equal("+" + round, GameObject.Find("CurrentScore").GetComponent<TMPro.TextMeshProUGUI>().text);
         Engine.Click(GameObject.Find("UIDoubleScore"));
         Engine.Run(1);
-        Assert.Equal(total + 40, GlobalData.SharedInstance()._totalScore);
-        Assert.Equal((total + 40).ToString(), GameObject.Find("TotalScore").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.Equal(total + 2 * round, GlobalData.SharedInstance()._totalScore);
+        Assert.Equal((total + 2 * round).ToString(), GameObject.Find("TotalScore").GetComponent<TMPro.TextMeshProUGUI>().text);
     }
 }
