@@ -51,8 +51,9 @@ public class AdmobInterstitial : AdsBase {
         }
         isLoadingAd = true;
         isLoadedAd = false;
-        // An ad already loaded but unshown is thrown away so that a fresh one is fetched.
-        if (interstitial != null && true == interstitial.IsLoaded())
+        // A shown interstitial cannot load again, so one that holds no loaded ad is thrown away and a
+        // fresh one is made; an ad loaded but unshown is kept.
+        if (interstitial != null && false == interstitial.IsLoaded())
         {
             Destroy();
         }

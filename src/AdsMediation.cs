@@ -43,9 +43,9 @@ public class AdsMediation : MonoBehaviour, IAdsApater
     }
 
     /// <summary>
-    /// Unity calls this name only if it matches OnDestroy exactly.
+    /// Unity calls this when the mediation is destroyed; each adapter lets go of its ads.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         for (int i = ListAdsConfig.Count, v = 0; v < i; v++)
         {

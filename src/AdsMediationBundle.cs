@@ -21,7 +21,8 @@ public class AdsMediationBundle : MonoBehaviour {
     public int LastShowIndex = 0;
 
     /// <summary>
-    /// Never set in the code shown, so size and IsInitialize behave as if it were always false.
+    /// Never set in the code shown, so size, IsInitialize and UdateAdsSwtich behave as if it were
+    /// always false.
     /// </summary>
     bool IsShutDownAll = false;
 
@@ -37,7 +38,7 @@ public class AdsMediationBundle : MonoBehaviour {
     }
 
     /// <summary>
-    /// The log flag is copied first, because UdateAdsSwtich reads AdsLog.IsLogOff.
+    /// The log flag goes to AdsLog; it turns off the logs only, not the ads.
     /// </summary>
     void Start()
     {
@@ -50,13 +51,13 @@ public class AdsMediationBundle : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets each mediation's shutdown switch from the log-off flag.
+    /// Sets each mediation's shutdown switch from the bundle's own.
     /// </summary>
     void UdateAdsSwtich()
     {
         for (int i = ListAdsMediation.Count - 1; i >= 0; i--)
         {
-            ListAdsMediation[i].IsShutDownAll = AdsLog.IsLogOff;
+            ListAdsMediation[i].IsShutDownAll = IsShutDownAll;
         }
     }
     /// <summary>

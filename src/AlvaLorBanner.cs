@@ -33,6 +33,8 @@ public class AlvaLorBanner : AdsBase
     {
 #if UNITY_ANDROID
         BannerID = AndroidBannerID;
+#elif UNITY_IOS
+        BannerID = IOSBannerID;
 #endif
         base.Initialize();
         this.AdapterName = "AlvaLorBanner";
@@ -58,7 +60,7 @@ public class AlvaLorBanner : AdsBase
     {
         if(bannerView == null)
         {
-            bannerView = new MzBannerView(BannerID, MzBannerPosition.ALIGN_PARENT_BOTTOM);
+            bannerView = new MzBannerView(BannerID, adPosition);
             bannerView.OnAdShow += OnAdLoaded;
             bannerView.OnAdError += OnAdFailedToLoad;
         }

@@ -18,6 +18,8 @@ public class AlvaLorFullScreen : AdsBase
     {
 #if UNITY_ANDROID
         FullScreenAdsId = AndroidAdsID;
+#elif UNITY_IOS
+        FullScreenAdsId = IOSAdsID;
 #endif
         fullScreenAd = new MzFullScreenAd(FullScreenAdsId);
 

@@ -17,6 +17,8 @@ public class AlvaLorInterstitial : AdsBase
     {
 #if UNITY_ANDROID
         InterstitialAdsId = AndroidAdsID;
+#elif UNITY_IOS
+        InterstitialAdsId = IOSAdsID;
 #endif
         interstitial = new MzInterstitial(InterstitialAdsId);
         interstitial.OnAdClose += (object sender, EventArgs args) =>

@@ -119,6 +119,7 @@ public class ChartboostInterstitial : AdsBase
     void didFailToLoadInterstitial( CBLocation location, CBImpressionError error )
     {
         AdsLog.Log( string.Format( "didFailToLoadInterstitial: {0} at location {1}", error, location ) );
+        RetryQuest();
     }
 
     void didDismissInterstitial( CBLocation location )
@@ -139,6 +140,8 @@ public class ChartboostInterstitial : AdsBase
     void didCacheInterstitial( CBLocation location )
     {
         AdsLog.Log( "didCacheInterstitial: " + location );
+        isLoadingAd = false;
+        isLoadedAd = true;
     }
 
     /// <summary>

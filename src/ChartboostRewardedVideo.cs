@@ -8,8 +8,8 @@ using ChartboostSDK;
 public class ChartboostRewardedVideo : AdsBase
 {
     /// <summary>
-    /// Set only when the SDK reports the video was completed. It is cleared on each new request, so
-    /// one view never rewards a later one.
+    /// Set only when the SDK reports the video was completed. It is cleared on each new request and
+    /// on each close, so one view never rewards a later one.
     /// </summary>
     bool IsRewarded = false;
     bool showRewardedVideo = true;
@@ -25,8 +25,7 @@ public class ChartboostRewardedVideo : AdsBase
     }
 
     /// <summary>
-    /// Removing a handler that was never added has no effect in C#, so this list may hold more
-    /// entries than SetupDelegates adds.
+    /// This must remove the same handlers SetupDelegates adds.
     /// </summary>
     void OnDisable()
     {
@@ -46,6 +45,7 @@ public class ChartboostRewardedVideo : AdsBase
     void SetupDelegates()
     {
         Chartboost.didInitialize += didInitialize;
+        Chartboost.didFailToLoadRewardedVideo += didFailToLoadRewardedVideo;
         Chartboost.didDismissRewardedVideo += didDismissRewardedVideo;
         Chartboost.didCloseRewardedVideo += didCloseRewardedVideo;
         Chartboost.didClickRewardedVideo += didClickRewardedVideo;
@@ -117,6 +117,7 @@ public class ChartboostRewardedVideo : AdsBase
     void didFailToLoadRewardedVideo( CBLocation location, CBImpressionError error )
     {
         Debug.Log( string.Format( "didFailToLoadRewardedVideo: {0} at location {1}", error, location ) );
+        RetryQuest();
     }
 
     void didDismissRewardedVideo( CBLocation location )
@@ -125,13 +126,14 @@ public class ChartboostRewardedVideo : AdsBase
     }
 
     /// <summary>
-    /// Fires only when the video was completed. So a finished view produces two callbacks: true
-    /// with the SDK's reward on completion, then false with reward 1 here on close.
+    /// Fires whether or not the video was completed. A finished view was reported on completion;
+    /// a skipped one is reported here as not watched, with reward 1.
     /// </summary>
     void didCloseRewardedVideo( CBLocation location )
     {
-        if (videoCallBack != null && IsRewarded)
+        if (videoCallBack != null && !IsRewarded)
             videoCallBack(false, location.ToString(), 1);
+        IsRewarded = false;
         Debug.Log("didCloseRewardedVideo: " + location);
     }
 
@@ -143,6 +145,8 @@ public class ChartboostRewardedVideo : AdsBase
     void didCacheRewardedVideo( CBLocation location )
     {
         Debug.Log( "didCacheRewardedVideo: " + location );
+        isLoadingAd = false;
+        isLoadedAd = true;
     }
 
     /// <summary>

@@ -34,6 +34,8 @@ public class XiaoMiBanner : AdsBase
         XiaoMiSDKInit.Instance.InitSDK();
 #if UNITY_ANDROID
         BannerID = AndroidBannerID;
+#elif UNITY_IOS
+        BannerID = IOSBannerID;
 #endif
         base.Initialize();
         this.AdapterName = "XiaoMiBanner";

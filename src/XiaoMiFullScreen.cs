@@ -17,6 +17,8 @@ public class XiaoMiFullScreen : AdsBase
         XiaoMiSDKInit.Instance.InitSDK();
 #if UNITY_ANDROID
         FullScreenAdsId = AndroidAdsID;
+#elif UNITY_IOS
+        FullScreenAdsId = IOSAdsID;
 #endif
         fullScreenAd = new MISplashAd();
         fullScreenAd.InitSplashAd(FullScreenAdsId);

@@ -17,6 +17,8 @@ public class XiaoMiInterstitial : AdsBase
         XiaoMiSDKInit.Instance.InitSDK();
 #if UNITY_ANDROID
         InterstitialAdsId = AndroidAdsID;
+#elif UNITY_IOS
+        InterstitialAdsId = IOSAdsID;
 #endif
         interstitial = new MIIntertitialView();
         interstitial.InitInterstitial();

@@ -51,6 +51,7 @@ public class YoAdsBanner : AdsBase
             bannerView.OnAdLoadFailed -= OnAdLoadFailed;
             bannerView.OnDestoryBannerView();
             bannerView = null;
+            isLoadedAd = false;
         }
     }
 

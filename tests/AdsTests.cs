@@ -10,6 +10,7 @@ using Xunit;
 public class AdsTests
 {
     readonly List<string> rewards = new List<string>();
+    bool logOff;
 
     public AdsTests()
     {
@@ -39,10 +40,11 @@ public class AdsTests
     /// <summary>
     /// As the game joins them: a bundle over mediations. The first frame starts them, the next brings the loads.
     /// </summary>
-    static AdsMediationBundle Bundle(AdsShowType show, params AdsMediation[] mediations)
+    AdsMediationBundle Bundle(AdsShowType show, params AdsMediation[] mediations)
     {
         var bundle = new GameObject("AdsMediationBundle").AddComponent<AdsMediationBundle>();
         bundle.ShowType = show;
+        bundle.IsLogOff = logOff;
         bundle.ListAdsMediation.AddRange(mediations);
         Engine.Frame();
         Engine.Frame();
@@ -123,9 +125,11 @@ public class AdsTests
     }
 
     [Fact]
-    public void ShutDownAdStopsAndRestartsEveryMediation()
+    public void ShutDownAdStopsAndRestartsEveryMediationAndLoggingOffLeavesThemOn()
     {
+        logOff = true;
         var bundle = Bundle(AdsShowType.Weight, Mediation(Config(AdsType.Interstitial, 0, AdsShowType.Weight, Ad(typeof(AdmobInterstitial)))));
+        Assert.True(bundle.IsInterstitialReady());
         bundle.ShutDownAd(true);
         Assert.False(bundle.IsInterstitialReady());
         Assert.False(bundle.ShowInterstitial());
@@ -149,7 +153,7 @@ public class AdsTests
     [InlineData(typeof(AlvaLorInterstitial), AdsType.Interstitial, null)]
     [InlineData(typeof(YoAdsInterstitial), AdsType.Interstitial, null)]
     [InlineData(typeof(AdmobRewardedVideo), AdsType.RewardedVideo, "True coins 1")]
-    [InlineData(typeof(ChartboostRewardedVideo), AdsType.RewardedVideo, "True Default 1|False Default 1")]
+    [InlineData(typeof(ChartboostRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
     [InlineData(typeof(UnityAdsRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
     [InlineData(typeof(XiaoMiRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
     [InlineData(typeof(AlvaLorRewardedVideo), AdsType.RewardedVideo, "True Default 1")]
@@ -165,23 +169,38 @@ public class AdsTests
     }
 
     [Theory]
-    [InlineData(typeof(AdmobInterstitial), AdsType.Interstitial)]
-    [InlineData(typeof(XiaoMiInterstitial), AdsType.Interstitial)]
-    [InlineData(typeof(AlvaLorInterstitial), AdsType.Interstitial)]
-    [InlineData(typeof(YoAdsInterstitial), AdsType.Interstitial)]
-    [InlineData(typeof(AdmobRewardedVideo), AdsType.RewardedVideo)]
-    [InlineData(typeof(XiaoMiRewardedVideo), AdsType.RewardedVideo)]
-    [InlineData(typeof(AlvaLorRewardedVideo), AdsType.RewardedVideo)]
-    public void FailedLoadIsRetriedTenSecondsLater(Type adapter, AdsType type)
+    [InlineData(typeof(AdmobInterstitial), AdsType.Interstitial, 10)]
+    [InlineData(typeof(ChartboostInterstitial), AdsType.Interstitial, 0.5f)]
+    [InlineData(typeof(XiaoMiInterstitial), AdsType.Interstitial, 10)]
+    [InlineData(typeof(AlvaLorInterstitial), AdsType.Interstitial, 10)]
+    [InlineData(typeof(YoAdsInterstitial), AdsType.Interstitial, 10)]
+    [InlineData(typeof(AdmobRewardedVideo), AdsType.RewardedVideo, 10)]
+    [InlineData(typeof(ChartboostRewardedVideo), AdsType.RewardedVideo, 0.5f)]
+    [InlineData(typeof(XiaoMiRewardedVideo), AdsType.RewardedVideo, 10)]
+    [InlineData(typeof(AlvaLorRewardedVideo), AdsType.RewardedVideo, 10)]
+    public void FailedLoadIsRetriedAfterItsDelay(Type adapter, AdsType type, float delay)
     {
         Device.FailLoads = true;
         var mediation = Mediation(Config(type, 0, AdsShowType.Weight, Ad(adapter)));
         Bundle(AdsShowType.Weight, mediation);
         Device.FailLoads = false;
-        Engine.Run(9.5f);
+        Engine.Run(delay - 0.5f);
         Assert.False(Ready(mediation, type));
         Engine.Run(1);
         Assert.True(Ready(mediation, type));
+    }
+
+    [Fact]
+    public void ChartboostVideoReportsAWatchedViewOnceAndASkippedOneAsNotWatched()
+    {
+        var mediation = Mediation(Config(AdsType.RewardedVideo, 0, AdsShowType.Weight, Ad(typeof(ChartboostRewardedVideo))));
+        Bundle(AdsShowType.Weight, mediation);
+        Assert.True(Show(mediation, AdsType.RewardedVideo));
+        Engine.Run(1);
+        Device.SkipVideos = true;
+        Assert.True(Show(mediation, AdsType.RewardedVideo));
+        Engine.Frame();
+        Assert.Equal("True Default 1|False Default 1", string.Join("|", rewards));
     }
 
     [Fact]

@@ -208,16 +208,27 @@ public class FrameworkTests
         Assert.True(sources[0].mute);
         audio.StopAll();
         Assert.DoesNotContain(sources, s => s.isPlaying);
+
+        // Music played in an earlier frame is stopped on its own channel.
+        Engine.Frame();
+        audio.PlayMusic("click");
+        Engine.Frame();
+        audio.StopMusic("click");
+        Assert.False(sources[0].isPlaying);
     }
 
     [Fact]
     public void VolumeRampsOverItsTime()
     {
         var go = new GameObject("AudioManager");
+        go.SetActive(false);
         var audio = go.AddComponent<AudioManager>();
         go.AddComponent<AudioPlayer>();
         var config = new[] { new AudioManager.AudioClipConfig { audioName = "click", channelBegin = 0, channelEnd = 1 } };
-        audio.loadRes("Default", "Audio", ref config);
+        audio.startupPoolMode = AudioManager.StartupPoolMode.CallManually;
+        audio.startupPools = new[] { new AudioManager.StartupPool { AudioBundleName = "Default", AudioPath = "Audio", audioClipConfig = config } };
+        go.SetActive(true);
+        audio.CreateStartupAudioPools();
 
         audio.PlayMusicAndVolumeChange("click", 0, 0, 1, 1);
         AudioSource source = go.GetComponent<AudioSource>();

@@ -77,4 +77,23 @@ public class GameCenterTests
         Engine.Run(1);
         Assert.Equal(new[] { "coins100", "coins300" }, said);
     }
+
+    [Fact]
+    public void XiaoMiReportsTheLoginAndDropsAPurchaseWhoseLoginFailed()
+    {
+        var plugin = Plugin(new GameObject("XiaoMiGameCenter").AddComponent<XiaoMiGameCenter>());
+        plugin.SetLoginSuccessCallback(result => said.Add("logged in"));
+        plugin.SetLoginErrorCallback(result => said.Add("login failed"));
+        plugin.SetPayFailedCallback(result => said.Add("pay failed"));
+        plugin.SetPaySuccessCallback((productId, result) => said.Add(productId));
+        Device.Paid = true;
+        Device.FailLogins = true;
+        plugin.Pay("coins100");
+        Engine.Frame();
+
+        Device.FailLogins = false;
+        plugin.Login();
+        Engine.Run(2);
+        Assert.Equal(new[] { "login failed", "pay failed", "logged in" }, said);
+    }
 }

@@ -51,6 +51,7 @@ namespace Omen
             public int channelBegin;
             public int channelEnd;
             public int curChannel;
+            public int lastChannel = -1;
 
         }
 
@@ -103,7 +104,7 @@ namespace Omen
             }
 
             // The dictionary is created only by CreateStartupAudioPools, so with CallManually this
-            // loop needs that call to have run first.
+            // loop needs the caller to have made that call first.
             foreach (string key in audioClipResList.Keys)
             {
                 AudioClipRes res = this.getAudioClipRes(key);
@@ -115,7 +116,7 @@ namespace Omen
         }
 
 
-        private void CreateStartupAudioPools()
+        public void CreateStartupAudioPools()
         {
             if (!startupPoolsCreated)
             {
@@ -230,6 +231,7 @@ namespace Omen
 
             if (channel >= 0)
             {
+                res.lastChannel = channel;
                 ++res.curChannel;
                 // Music cycles through its channel range and wraps, so a new play can reuse the
                 // oldest channel.
@@ -259,6 +261,7 @@ namespace Omen
 
             if (channel >= 0)
             {
+                res.lastChannel = channel;
                 ++res.curChannel;
                 if (res.curChannel >= res.channelEnd)
                 {
@@ -282,10 +285,11 @@ namespace Omen
                 return channelRet;
             }
 
-            channelRet = AudioPlayer.SharedInstance.PlayMusicAndVolumeChange(res.audioClip, res.curChannel, volumeBeg, volumeEnd, time, pitch, isLoop);
+            channelRet = AudioPlayer.SharedInstance.PlayMusicAndVolumeChange(res.audioClip, channel, volumeBeg, volumeEnd, time, pitch, isLoop);
 
             if (channelRet >= 0)
             {
+                res.lastChannel = channelRet;
                 ++res.curChannel;
                 if (res.curChannel >= res.channelEnd)
                 {
@@ -320,6 +324,7 @@ namespace Omen
 
             if (channel >= 0)
             {
+                res.lastChannel = channel;
                 ++res.curChannel;
             }
             return channel;
@@ -346,6 +351,7 @@ namespace Omen
 
             if (channel >= 0)
             {
+                res.lastChannel = channel;
                 ++res.curChannel;
             }
             return channel;
@@ -372,6 +378,7 @@ namespace Omen
 
             if (channel >= 0)
             {
+                res.lastChannel = channel;
                 ++res.curChannel;
             }
             return channel;
@@ -386,9 +393,9 @@ namespace Omen
                 return -1;
             }
 
-            // Returns the channel most recently given out; when the cursor is at the start it
-            // wraps back to the last channel of the range.
-            int channel = res.curChannel - 1;
+            // Returns the channel most recently given out, which the cursor no longer shows once
+            // Update resets it; before any play it is the last channel of the range.
+            int channel = res.lastChannel;
 
             if (channel < res.channelBegin)
             {

@@ -11,16 +11,25 @@ namespace YoMobileAds
         }
 
         /// <summary>
-        /// Each call builds a new client with its own Java object. The Android runtime is required.
+        /// Each call builds a new client; on an Android device it has its own Java object, and in the
+        /// editor or on another platform it is the dummy client.
         /// </summary>
         public static IYoBannerClient BuildBannerClient()
         {
+#if UNITY_ANDROID && !UNITY_EDITOR
             return new YoBannerClient();
+#else
+            return new YoDummyClient();
+#endif
         }
 
         public static IYoInterstitialClient BuildInterstitialClient()
         {
+#if UNITY_ANDROID && !UNITY_EDITOR
             return new YoInterstitialClient();
+#else
+            return new YoDummyClient();
+#endif
         }
     }
 }

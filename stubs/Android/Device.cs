@@ -1,5 +1,5 @@
 // Stand-in for the phone's side of the ad networks, billing and sign-in: what they report reaches the game
-// on a later frame, as it does from the SDKs' own threads. Tests and the example set FailLoads and Paid.
+// on a later frame, as it does from the SDKs' own threads. Tests and the example set its switches.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -18,6 +18,16 @@ public class Device : MonoBehaviour
     /// While set, a purchase is paid; billing answers unpaid otherwise.
     /// </summary>
     public static bool Paid;
+
+    /// <summary>
+    /// While set, the viewer closes a video before its end.
+    /// </summary>
+    public static bool SkipVideos;
+
+    /// <summary>
+    /// While set, sign-in fails, as when the player cancels it.
+    /// </summary>
+    public static bool FailLogins;
 
     /// <summary>
     /// The one local account that sign-in logs in.
@@ -60,6 +70,8 @@ public class Device : MonoBehaviour
     {
         FailLoads = false;
         Paid = false;
+        SkipVideos = false;
+        FailLogins = false;
         GoogleMobileAds.Api.RewardBasedVideoAd.Reset();
         ChartboostSDK.Chartboost.Reset();
         UnityEngine.Advertisements.Advertisement.Reset();

@@ -1,6 +1,6 @@
 // Stand-in for the Java game centers behind BelvoNia (MzGameCenter) and MiPay (XiaoMi's
-// MiAppApplication), so sign-in and billing run without them: sign-in logs in Device's one local account,
-// and billing answers unpaid unless Device.Paid is set.
+// MiAppApplication), so sign-in and billing run without them: sign-in logs in Device's one local account
+// (MiPay's fails while Device.FailLogins is set), and billing answers unpaid unless Device.Paid is set.
 using System;
 using UnityEngine;
 
@@ -56,6 +56,7 @@ namespace com.max.mipay
     {
         public const int Success = 0;
         public const int PayCancelled = -18004;
+        public const int LoginFailed = -1;
 
         readonly AndroidJavaProxy listener;
         bool loggedIn;
@@ -73,8 +74,8 @@ namespace com.max.mipay
         {
             Device.Post(() =>
             {
-                loggedIn = true;
-                listener.Invoke("finishLoginProcess", Success, Device.AccountUid);
+                loggedIn = !Device.FailLogins;
+                listener.Invoke("finishLoginProcess", loggedIn ? Success : LoginFailed, loggedIn ? Device.AccountUid : "cancelled");
             });
         }
 

@@ -147,7 +147,10 @@ namespace ChartboostSDK
             Device.Post(() =>
             {
                 didDisplayRewardedVideo?.Invoke(location);
-                didCompleteRewardedVideo?.Invoke(location, Reward);
+                if (!Device.SkipVideos)
+                {
+                    didCompleteRewardedVideo?.Invoke(location, Reward);
+                }
                 didCloseRewardedVideo?.Invoke(location);
                 didDismissRewardedVideo?.Invoke(location);
                 if (autoCache)

@@ -132,10 +132,12 @@ namespace GoogleMobileAds.Api
     }
 
     /// <summary>
-    /// Loaded once, shown once: a show opens and closes it.
+    /// Loaded once, shown once: a show opens and closes it, and a shown one loads nothing more.
     /// </summary>
     public class InterstitialAd : MobileAd
     {
+        bool shown;
+
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
 
@@ -145,7 +147,10 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            Fill();
+            if (!shown)
+            {
+                Fill();
+            }
         }
 
         public bool IsLoaded()
@@ -155,6 +160,7 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
+            shown |= loaded;
             Present(() =>
             {
                 OnAdOpening?.Invoke(this, EventArgs.Empty);

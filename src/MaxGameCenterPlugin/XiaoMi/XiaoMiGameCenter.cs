@@ -31,10 +31,28 @@ namespace MaxGameCenterPlugin.XiaoMi
             {
                 var mobj = args;
                 Debug.Log("MiAppOnfinishLoginProcess: Arg0: " + mobj.Arg0 + " Message:" + mobj.Message);
+                var result = "OnfinishLoginProcess:" + mobj.Message;
+                if (mobj.Arg0 == 0 && LoginSuccessCallback != null)
+                {
+                    LoginSuccessCallback(result);
+                }
+                else if (mobj.Arg0 != 0 && LoginErrorCallback != null)
+                {
+                    LoginErrorCallback(result);
+                }
                 if (mobj.Arg0 == 0 && IsContinuePay)
                 {
                     IsContinuePay = false;
                     Invoke("continuePay", 1.5f);
+                }
+                else if (IsContinuePay)
+                {
+                    // The purchase waited on this login, which failed: it is dropped and reported.
+                    IsContinuePay = false;
+                    if (PayFailCallback != null)
+                    {
+                        PayFailCallback(result);
+                    }
                 }
             };
 
