@@ -110,7 +110,7 @@ public class AdmobRewardedVideo : AdsBase {
     {
         if(videoCallBack != null)
         {
-            videoCallBack(curReward.Amount > 0 ? true : false, curReward.Type, (float)curReward.Amount);
+            videoCallBack(curReward.Amount > 0, curReward.Type, (float)curReward.Amount);
         }
         RetryQuest();
         AdsLog.Log("AdmobRewardedVideo OnAdClose:" + args.ToString());

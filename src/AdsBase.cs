@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base adapter: the flags hold state shared by the mediation loops, and the virtual methods
+/// Base adapter: the flags hold the adapter's own init and load state, and the virtual methods
 /// default to "not ready" and do nothing.
 /// </summary>
 [System.Serializable]

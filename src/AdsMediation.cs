@@ -47,14 +47,14 @@ public class AdsMediation : MonoBehaviour, IAdsApater
     /// </summary>
     void OnDestroy()
     {
-        for (int i = ListAdsConfig.Count, v = 0; v < i; v++)
+        for (int i = 0, j = ListAdsConfig.Count; i < j; i++)
         {
-            AdsConfigure config_i = ListAdsConfig[v];
+            AdsConfigure config_i = ListAdsConfig[i];
             config_i.CurShowInterval = config_i.ShowInterval;
-            for (int j = config_i.ListAds.Count, u = 0; u < j; u++)
+            for (int v = 0, u = config_i.ListAds.Count; v < u; v++)
             {
-                AdsBase adsInterstitial_j = config_i.ListAds[u];
-                adsInterstitial_j.Destroy();
+                AdsBase ads_v = config_i.ListAds[v];
+                ads_v.Destroy();
             }
         }
     }
@@ -64,9 +64,9 @@ public class AdsMediation : MonoBehaviour, IAdsApater
     /// </summary>
     void Update()
     {
-        for (int i = ListAdsConfig.Count, v = 0; v < i; v++)
+        for (int i = 0, j = ListAdsConfig.Count; i < j; i++)
         {
-            AdsConfigure config_i = ListAdsConfig[v];
+            AdsConfigure config_i = ListAdsConfig[i];
             if (config_i.CurShowInterval > 0)
             {
                 config_i.CurShowInterval -= Time.deltaTime;
@@ -115,12 +115,12 @@ public class AdsMediation : MonoBehaviour, IAdsApater
     /// <summary>
     /// 可变数量 + 1
     /// </summary>
-    void VariableAddSelf(ref int varD, int count)
+    void VariableAddSelf(ref int index, int count)
     {
-        varD += 1;
-        if (varD >= count)
+        index += 1;
+        if (index >= count)
         {
-            varD = 0;
+            index = 0;
         }
     }
     /// <summary>

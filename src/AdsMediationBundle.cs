@@ -21,7 +21,7 @@ public class AdsMediationBundle : MonoBehaviour {
     public int LastShowIndex = 0;
 
     /// <summary>
-    /// Never set in the code shown, so size, IsInitialize and UdateAdsSwtich behave as if it were
+    /// Never set anywhere, so GetBannerAdsSize, IsInitialize and UdateAdsSwtich behave as if it were
     /// always false.
     /// </summary>
     bool IsShutDownAll = false;
@@ -63,12 +63,12 @@ public class AdsMediationBundle : MonoBehaviour {
     /// <summary>
     /// 可变数量 + 1
     /// </summary>
-    void VariableAddSelf(ref int varD, int count)
+    void VariableAddSelf(ref int index, int count)
     {
-        varD += 1;
-        if (varD >= count)
+        index += 1;
+        if (index >= count)
         {
-            varD = 0;
+            index = 0;
         }
     }
 
