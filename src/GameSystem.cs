@@ -7,12 +7,12 @@ using UnityEngine.SceneManagement;
 
 
 // 变量类型
+/// <summary>
+/// Each member's name is its PlayerPrefs key (GlobalData saves by key.ToString()), so renaming a
+/// member loses what was saved under it.
+/// </summary>
 public enum VariableKey
 {
-    /// <summary>
-    /// Members take implicit values from 0. Inserting or reordering shifts them, which matters
-    /// wherever they are stored as numbers.
-    /// </summary>
     MusicState,
     SoundState,
     IsRate,

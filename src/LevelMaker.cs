@@ -106,16 +106,16 @@ public  class LevelMaker
 
         while (curEnemyCount < EnemyCellMax)
         {
-            int m_life;
-            Color m_color;
+            int life;
+            Color color;
             
             if (curEnemyCount == genBossIndex)
             {
                 
-                m_color = Color.red;
+                color = Color.red;
                 // Boss life scales with both the random range and the boss level; for example hp
                 // 10, factor 2 and level 3 give 60.
-                m_life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._bossLife._lifeBegin, enemyDifficult._bossLife._lifeEnd) * enemyDifficult._genBossLevel);
+                life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._bossLife._lifeBegin, enemyDifficult._bossLife._lifeEnd) * enemyDifficult._genBossLevel);
                 
                 // Random.Range with ints excludes the upper bound, so the width is always 1.
                 int width = UnityEngine.Random.Range(1, 2);
@@ -134,7 +134,7 @@ public  class LevelMaker
                     {
                         // Each boss row is one more enemy entry at the same x, so _curEnemyCount
                         // grows by height while curEnemyCount grows only by width.
-                        fillEnemyInfo(_curEnemyCount, m_life, m_color, "EnemyA", originX + offsetX * (k+curEnemyCount), originY + offsetY * j, 0);
+                        fillEnemyInfo(_curEnemyCount, life, color, "EnemyA", originX + offsetX * (k+curEnemyCount), originY + offsetY * j, 0);
                         ++_curEnemyCount;
                     }
                 }
@@ -146,18 +146,18 @@ public  class LevelMaker
             {
                 if (curEnemyCount == lowEnemyLifeIndex)
                 {
-                    m_life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._lowLifeEnemy._lifeBegin, enemyDifficult._lowLifeEnemy._lifeEnd));
-                    m_color = Color.green;
+                    life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._lowLifeEnemy._lifeBegin, enemyDifficult._lowLifeEnemy._lifeEnd));
+                    color = Color.green;
                 }
                 else
                 {
-                    m_life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._normalEnemyLife._lifeBegin, enemyDifficult._normalEnemyLife._lifeEnd));
-                    m_color = Color.red;
+                    life = (int)(hp * UnityEngine.Random.Range(enemyDifficult._normalEnemyLife._lifeBegin, enemyDifficult._normalEnemyLife._lifeEnd));
+                    color = Color.red;
                 }
                 
-                // Normal cells use the running entry count for x, so after a tall boss the later
-                // cells are shifted right by the extra rows.
-                fillEnemyInfo(_curEnemyCount, m_life, m_color, "EnemyA", originX + offsetX * curEnemyCount, originY, 0);
+                // Normal cells take x from their column, curEnemyCount, as boss cells do, so a tall
+                // boss shifts no later cell.
+                fillEnemyInfo(_curEnemyCount, life, color, "EnemyA", originX + offsetX * curEnemyCount, originY, 0);
                 ++_curEnemyCount;
                 
                 ++curEnemyCount;

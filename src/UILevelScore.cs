@@ -23,7 +23,7 @@ public class UILevelScore : MonoBehaviour
     {
         this.CurScoreText.text = UtilityHelper.getTextString((int)GlobalData.SharedInstance()._currentScore);
 
-        GameObject gameObject = CurScoreText.gameObject;
+        GameObject scoreTextObject = CurScoreText.gameObject;
 
         float curScale = 1.2f;
         string zoomOut = "levelscoreA";
@@ -33,7 +33,7 @@ public class UILevelScore : MonoBehaviour
         float delayTime = 0.15f;
         float zoomInTime = 0.15f;
 
-        iTween.ScaleTo(gameObject, iTween.Hash("name", zoomOut, "x", curScale, "y", curScale, "time", zoomOutTime, "easeType", iTween.EaseType.easeOutSine, "loopType", "none"));
-        iTween.ScaleTo(gameObject, iTween.Hash("name", zoomIn, "x", 1, "y", 1, "time", zoomInTime, "easeType", iTween.EaseType.easeOutSine, "loopType", "none", "delay", delayTime));
+        iTween.ScaleTo(scoreTextObject, iTween.Hash("name", zoomOut, "x", curScale, "y", curScale, "time", zoomOutTime, "easeType", iTween.EaseType.easeOutSine, "loopType", "none"));
+        iTween.ScaleTo(scoreTextObject, iTween.Hash("name", zoomIn, "x", 1, "y", 1, "time", zoomInTime, "easeType", iTween.EaseType.easeOutSine, "loopType", "none", "delay", delayTime));
     }
 }

@@ -32,7 +32,7 @@ public class UIMainMenu : MonoBehaviour
             this.UIMenuUpgrade.SetActive(false);
         }
 
-        upgradeLanguage();
+        updateLanguage();
 
         if (AdsAndGameCenter)
         {
@@ -72,7 +72,7 @@ public class UIMainMenu : MonoBehaviour
         }
     }
 
-    private void upgradeLanguage()
+    private void updateLanguage()
     {
         if (LanguageUtils.Instance == null)
         { return; }
