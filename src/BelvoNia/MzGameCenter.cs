@@ -22,7 +22,7 @@ namespace BelvoNia
 		{
 			// Always builds the Android client, never the dummy.
 			client = BelvoNiaFactory.BuildGameCenterClient (id, key, secret);
-			ConfigureBannerEvents();
+			ConfigureEvents();
 		}
 
 		public void Login() {
@@ -45,7 +45,7 @@ namespace BelvoNia
 		/// Hooks into the client once, in the constructor. Game code subscribes here rather than to
 		/// the client directly.
 		/// </summary>
-		private void ConfigureBannerEvents()
+		private void ConfigureEvents()
 		{
 			client.OnPayUseSms += (object sender, MzPaySuccessToEventArgs args) =>
 			{

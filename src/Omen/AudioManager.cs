@@ -331,7 +331,7 @@ namespace Omen
 
         }
 
-        public int PlaySoundAndPitchChange(string audioName, float pitchBeg, float pitchEnd, float time, float volume = 1, bool isLoop = false)
+        public int PlaySoundAndPitchChange(string audioName, float pitchBeg, float pitchEnd, float time, float volume = SoundVolume, bool isLoop = false)
         {
             int channel = -1;
 

@@ -17,7 +17,7 @@ namespace MaxGameCenterPlugin.XiaoMi
         bool IsContinuePay;
 
         MiPayMananger payMananger;
-        private string CurByProductId;
+        private string CurBuyProductId;
         void Start()
         {
         }
@@ -29,18 +29,17 @@ namespace MaxGameCenterPlugin.XiaoMi
 
             payMananger.OnfinishLoginProcess += (sender, args) =>
             {
-                var mobj = args;
-                Debug.Log("MiAppOnfinishLoginProcess: Arg0: " + mobj.Arg0 + " Message:" + mobj.Message);
-                var result = "OnfinishLoginProcess:" + mobj.Message;
-                if (mobj.Arg0 == 0 && LoginSuccessCallback != null)
+                Debug.Log("MiAppOnfinishLoginProcess: Arg0: " + args.Arg0 + " Message:" + args.Message);
+                var result = "OnfinishLoginProcess:" + args.Message;
+                if (args.Arg0 == 0 && LoginSuccessCallback != null)
                 {
                     LoginSuccessCallback(result);
                 }
-                else if (mobj.Arg0 != 0 && LoginErrorCallback != null)
+                else if (args.Arg0 != 0 && LoginErrorCallback != null)
                 {
                     LoginErrorCallback(result);
                 }
-                if (mobj.Arg0 == 0 && IsContinuePay)
+                if (args.Arg0 == 0 && IsContinuePay)
                 {
                     IsContinuePay = false;
                     Invoke("continuePay", 1.5f);
@@ -60,7 +59,7 @@ namespace MaxGameCenterPlugin.XiaoMi
             {
                 if (((MiFinishLoginArgs)args).Arg0 == 0 && PaySuccessCallback != null)
                 {
-                    PaySuccessCallback(CurByProductId, "OnfinishPayProcess");
+                    PaySuccessCallback(CurBuyProductId, "OnfinishPayProcess");
                 }
             };
         }
@@ -68,12 +67,12 @@ namespace MaxGameCenterPlugin.XiaoMi
         private void continuePay()
         {
             Debug.Log("continuePay");
-            payMananger.MiSdkBuy(CurByProductId, 1, null);
+            payMananger.MiSdkBuy(CurBuyProductId, 1, null);
         }
 
         public override void Pay(string productId)
         {
-            CurByProductId = productId;
+            CurBuyProductId = productId;
             if (!payMananger.IsMISdkLogin())
             {
                 IsContinuePay = true;

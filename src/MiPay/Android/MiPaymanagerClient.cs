@@ -63,13 +63,13 @@ namespace MiPay.Android
         /// <summary>
         /// Called from Java; the int and string are copied unchanged into Arg0 and Message.
         /// </summary>
-        public void finishLoginProcess(int var, string res) {
+        public void finishLoginProcess(int code, string message) {
             if (OnfinishLoginProcess != null)
             {
                 var args = new MiFinishLoginArgs () 
                     { 
-                        Arg0 = var,
-                        Message = res
+                        Arg0 = code,
+                        Message = message
                     };
 
                 OnfinishLoginProcess(this, args);

@@ -7,8 +7,8 @@ namespace MiPay.Common
     public interface IMIPayManager 
     {
         /// <summary>
-        /// Login passes MiFinishLoginArgs, but the pay event carries plain EventArgs, so it holds
-        /// no payment details.
+        /// Login passes MiFinishLoginArgs. The pay event is typed as plain EventArgs, but the Android
+        /// client sends a MiFinishLoginArgs whose Arg0 is the pay result code.
         /// </summary>
         event EventHandler<MiFinishLoginArgs> OnfinishLoginProcess;    //登陆事件
         event EventHandler<EventArgs> OnfinishPayProcess;               //支付事件
