@@ -46,10 +46,10 @@ namespace CyteRex.Android
 		/// The enum is sent as its integer value, so the enum's numeric values must match what the
 		/// Java side expects.
 		/// </summary>
-		public void CreateBannerView(string magic_key, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
+		public void CreateBannerView(string adUnitId, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
 		{
 			// "create" must run before loadAd, show or hide act on a banner.
-			bannerView.Call("create", magic_key, (int)(position));
+			bannerView.Call("create", adUnitId, (int)(position));
 		}
 
         public void LoadAd()

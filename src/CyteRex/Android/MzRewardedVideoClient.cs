@@ -37,9 +37,9 @@ namespace CyteRex.Android
 		/// <summary>
 		/// Must be called before LoadAd or ShowRewardedVideo.
 		/// </summary>
-		public void CreateRewardedVideo(string magic_key)
+		public void CreateRewardedVideo(string adUnitId)
 		{
-			rewardedVideo.Call ("create", magic_key);
+			rewardedVideo.Call ("create", adUnitId);
 		}
 
 		public void LoadAd ()

@@ -9,12 +9,12 @@ namespace CyteRex.Api
     {
         private IMzBannerAdsClient client;
 
-        public MzBannerView(string magic_key, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
+        public MzBannerView(string adUnitId, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
         {
             Type clientType = Type.GetType("CyteRex.AlvaLorAdsClientFactory,Assembly-CSharp");
             var methodInfo = clientType.GetMethod("BuildBannerClient", BindingFlags.Public | BindingFlags.Static);
             client = (IMzBannerAdsClient)methodInfo.Invoke(null, null);
-            client.CreateBannerView(magic_key, position);
+            client.CreateBannerView(adUnitId, position);
             ConfigureBannerEvents();
         }
 

@@ -8,7 +8,7 @@ namespace CyteRex.Api
     {
         private IMzRewardedVideoAdsClient client;
         private bool isInit;
-        public MzRewardedVideo(string magic_key)
+        public MzRewardedVideo(string adUnitId)
         {
             if (isInit)
             {
@@ -17,7 +17,7 @@ namespace CyteRex.Api
             Type clientType = Type.GetType("CyteRex.AlvaLorAdsClientFactory,Assembly-CSharp");
             var methodInfo = clientType.GetMethod("BuildRewardedVideoClient", BindingFlags.Public | BindingFlags.Static);
             client = (IMzRewardedVideoAdsClient)methodInfo.Invoke(null, null);
-            client.CreateRewardedVideo(magic_key);
+            client.CreateRewardedVideo(adUnitId);
             client.OnAdReady += (sender, args) =>
             {
                 if (this.OnAdReady != null)

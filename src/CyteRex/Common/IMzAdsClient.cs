@@ -25,7 +25,7 @@ namespace CyteRex.Common
         /// <summary>
         /// 创建广告
         /// </summary>
-        void CreateBannerView(string magic_key, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM);
+        void CreateBannerView(string adUnitId, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM);
         /// <summary>
         /// 加载广告
         /// </summary>
@@ -164,7 +164,7 @@ namespace CyteRex.Common
         /// <summary>
         /// 創建視頻
         /// </summary>
-        void CreateRewardedVideo(string magic_key);
+        void CreateRewardedVideo(string adUnitId);
         /// <summary>
         /// 加載廣告
         /// </summary>

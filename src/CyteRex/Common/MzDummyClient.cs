@@ -33,7 +33,7 @@ namespace CyteRex.Common
 
         public event EventHandler<MzAdFailedToLoadEventArgs> OnAdPlayFailed;
 
-        public void CreateBannerView(string magic_key, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
+        public void CreateBannerView(string adUnitId, MzBannerPosition position = MzBannerPosition.ALIGN_PARENT_BOTTOM)
         {
             Debug.Log("MzDummyClient "+System.Reflection.MethodInfo.GetCurrentMethod().Name);
         }
@@ -48,7 +48,7 @@ namespace CyteRex.Common
             Debug.Log("MzDummyClient " + System.Reflection.MethodInfo.GetCurrentMethod().Name);
         }
 
-        public void CreateRewardedVideo(string magic_key)
+        public void CreateRewardedVideo(string adUnitId)
         {
             Debug.Log("MzDummyClient " + System.Reflection.MethodInfo.GetCurrentMethod().Name);
         }

@@ -21,7 +21,7 @@ namespace PrileNex.Api{
 		{
 			Debug.Log("####MIBannerView ");
 			client = PrileNexClientFactory.BuildInterstitialClient ();
-			ConfigureBannerEvents();
+			ConfigureInterstitialEvents();
 		}
 
 		/// <summary>
@@ -50,7 +50,7 @@ namespace PrileNex.Api{
 		/// <summary>
 		/// Subscribed once in the constructor. A handler with no subscribers does nothing.
 		/// </summary>
-		private void ConfigureBannerEvents()
+		private void ConfigureInterstitialEvents()
 		{
 			client.OnAdPresent += (object sender, EventArgs args) =>
 			{

@@ -23,7 +23,7 @@ namespace PrileNex.Api{
 		{
 			Debug.Log("####MiVideoView ");
 			client = PrileNexClientFactory.BuildVideoClent ();
-			ConfigureBannerEvents();
+			ConfigureVideoEvents();
 		}
 
 		/// <summary>
@@ -51,7 +51,7 @@ namespace PrileNex.Api{
 		/// <summary>
 		/// Subscribed once in the constructor. Each forward is skipped when nothing is subscribed.
 		/// </summary>
-		private void ConfigureBannerEvents()
+		private void ConfigureVideoEvents()
 		{
 			client.OnVideoComplete += (object sender, EventArgs args) =>
 			{

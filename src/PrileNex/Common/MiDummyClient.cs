@@ -38,8 +38,7 @@ namespace PrileNex.Common
         }
 
         /// <summary>
-        /// Matches no interface method shown here; the interface overload takes an int position
-        /// instead.
+        /// Matches no interface method; the interface overload takes an int position instead.
         /// </summary>
         public void RequestBanner(bool Top)
         {
@@ -115,8 +114,8 @@ namespace PrileNex.Common
         #region IMiAdsManager implementation
 
         /// <summary>
-        /// The int-position overload named by the ad manager and banner interfaces; unlike the bool
-        /// overload, it leaves the position out of the log.
+        /// The int-position overload declared by IMiBannerClient; unlike the bool overload, it leaves
+        /// the position out of the log.
         /// </summary>
         public void RequestBanner(int adsPosition)
         {

@@ -27,7 +27,7 @@ namespace YoMobileAds.Api
             client = (YoMobileAds.Common.IYoInterstitialClient)method.Invoke (null, null);
 
             client.CreateInterstitialAd (location);
-            ConfigureBannerEvents ();
+            ConfigureInterstitialEvents ();
         }
 
         public event EventHandler<System.EventArgs> OnAdLoadSuccess;
@@ -51,10 +51,9 @@ namespace YoMobileAds.Api
         }
 
         /// <summary>
-        /// Despite its name, this wires the interstitial events, resending them with this object as
-        /// sender.
+        /// Wires the interstitial events, resending them with this object as sender.
         /// </summary>
-        private void ConfigureBannerEvents(){
+        private void ConfigureInterstitialEvents(){
 
             client.OnAdLoadSuccess += (object sender, EventArgs args) => {
                 if (OnAdLoadSuccess != null) {
